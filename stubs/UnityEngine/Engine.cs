@@ -106,13 +106,20 @@ namespace UnityEngine {
 			Time.deltaTime = step;
 			Time.time += step;
 			Time.realtimeSinceStartup = Time.time;
-			Call ("Awake", b => !b.awoken && (b.awoken = true));
-			Call ("Start", b => b.enabled && !b.started && (b.started = true));
+			Wake ();
 			Call ("FixedUpdate", b => b.enabled && b.started);
 			Call ("Update", b => b.enabled && b.started);
 			Input.Clear ();
-			if (pendingLevel >= 0)
+			if (pendingLevel >= 0) {
 				Load (pendingLevel);
+				// The new scene is awake and started before it shows.
+				Wake ();
+			}
+		}
+
+		static void Wake () {
+			Call ("Awake", b => !b.awoken && (b.awoken = true));
+			Call ("Start", b => b.enabled && !b.started && (b.started = true));
 		}
 
 		static void Call (string methodName, Func<MonoBehaviour, bool> when) {

@@ -107,8 +107,7 @@ namespace UnityEngine {
 		}
 
 		static float Degrees (float radians) {
-			float degrees = radians * 180 / System.MathF.PI;
-			return degrees < 0 ? degrees + 360 : degrees;
+			return (radians * 180 / System.MathF.PI + 360) % 360;
 		}
 
 		public void SetParent (Transform newParent) {
