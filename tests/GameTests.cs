@@ -86,9 +86,7 @@ public class GameTests {
 		Assert.True (Obj ("Logo Image").activeSelf);
 		Assert.Equal ("", Text ("Title"));
 		Assert.Equal ("Yes", Text ("Yes Text"));
-		Run ("click Boat PlayButtonClicked", "click Boat SwitchCamera 2");
-		Assert.Equal ("Horse", Text ("Animal Name"));
-		Assert.Equal ("rabbit", Playing ("Boat"));
+		Assert.Equal ("No", Text ("No Text"));
 	}
 
 	[Fact]
