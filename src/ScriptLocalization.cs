@@ -43,7 +43,7 @@ public class ScriptLocalization : MonoBehaviour {
                 txtLogo.text = "学习动物声音野生动物园";
                 exittxt.text = "確實要退出嗎？按否繼續玩下去。";
                 yestxt.text = "是的";
-                notxt.text = "沒有";
+                notxt.text = "否";
                 break;
             case "Japanese":
                 imgLogo.SetActive(false);

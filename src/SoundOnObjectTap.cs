@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SoundOnObjectTap : MonoBehaviour {
 	
-	void FixedUpdate () {
+	void Update () {
 		if (Input.GetMouseButtonDown (0)) {
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;

@@ -106,7 +106,8 @@ public class StopScript : MonoBehaviour {
 				trainAnim.enabled = false;													//Train Animator Disabled
 				this.GetComponent<AudioSource>().Stop();
 				bgmusic.transform.GetComponent<BackgroundMusic>().ChangeBGSound(1);
-				// The clip comes from soundCounter, which cycles in order, not from i.
+				// playAudio plays animalsName[soundCounter]: camera i shows the animal of clip i-1.
+				soundCounter = i-1;
 				playAudio();
 				// cam[i] pairs with animalsNameString[i], whose slot 0 is empty for the main
 				// camera. That allows at most 7 cameras.
@@ -174,8 +175,7 @@ public class StopScript : MonoBehaviour {
 		if(GetComponent<AudioSource>() && !GetComponent<AudioSource>().isPlaying && !isboatmoving && !translated){
 			// The clip index is the camera index minus one, since animalsName has no empty slot:
 			// camera 3 plays animalsName[2].
-			GetComponent<AudioSource>().clip = animalsName[tempint-1];
-			GetComponent<AudioSource>().Play();
+			GetComponent<AudioSource>().PlayOneShot(animalsName[tempint-1]);
 		}
 	}
 

@@ -134,7 +134,7 @@ public class GameTests {
 		Assert.True (Get<CameraTargetScript> ("Cow Camera").enabled);
 		Assert.False (Obj ("Main Camera").activeSelf);
 		Assert.False (Get<Animator> ("Boat").enabled);
-		Assert.Equal ("rabbit", Playing ("Boat"));
+		Assert.Equal ("cow", Playing ("Boat"));
 		Assert.Equal ("animal stop music", Playing ("Background Music"));
 		Assert.Equal ("Cow", Text ("Animal Name"));
 		Vector3 cow = Obj ("Cow").transform.position;
@@ -144,11 +144,11 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void AnimalSoundsTakeTheirTurnAndWrapAfterTheSixth () {
+	public void AnimalSoundFollowsTheCameraInAnyOrder () {
 		Run ("click Boat PlayButtonClicked");
-		foreach (string animal in new[] { "rabbit", "horse", "cow", "pig", "duck", "sheep", "rabbit" }) {
-			Run ("click Boat SwitchCamera 1");
-			Assert.Equal (animal, Playing ("Boat"));
+		foreach (int c in new[] { 6, 1, 1 }) {
+			Run ("click Boat SwitchCamera " + c);
+			Assert.Equal (Program.Animals [c - 1].ToLowerInvariant (), Playing ("Boat"));
 		}
 	}
 
@@ -162,15 +162,15 @@ public class GameTests {
 
 	[Fact]
 	public void AnimalNameSoundWaitsUntilNothingPlays () {
-		Run ("click Boat PlayButtonClicked", "click Boat SwitchCamera 3", "click Boat PlayAnimalNameSound");
-		Assert.Equal ("rabbit", Playing ("Boat"));
-		Run ("frames 100", "click Boat PlayAnimalNameSound");
+		Run ("click Boat PlayButtonClicked", "click Boat SwitchCamera 3", "frames 60", "click Boat PlayAnimalNameSound", "frames 40");
+		Assert.Null (Playing ("Boat"));
+		Run ("click Boat PlayAnimalNameSound");
 		Assert.Equal ("cow", Playing ("Boat"));
 	}
 
 	[Fact]
 	public void BackKeyOnAnAnimalCameraReturnsToTheTour () {
-		Run ("click Boat PlayButtonClicked", "click Boat SwitchCamera 2", "frames 60", "key Escape");
+		Run ("click Boat PlayButtonClicked", "click Boat SwitchCamera 2", "frames 100", "click Boat PlayAnimalNameSound", "key Escape");
 		Assert.True (Obj ("Main Camera").activeSelf);
 		Assert.True (Get<Animator> ("Boat").enabled);
 		Assert.Equal ("boat engine", Playing ("Boat"));
@@ -250,6 +250,11 @@ public class GameTests {
 		Assert.Equal ("rabbit", Playing ("Rabbit"));
 		Run ("frames 60", "tap 2 3", "frames 30");
 		Assert.Null (Playing ("Rabbit"));
+		// Seven frames pass five or six fixed steps; each tap is still taken once.
+		int taps = Regex.Matches (log.ToString (), "(Sound)+").Count;
+		for (int i = 0; i < 7; i++)
+			Run ("tap 2 3");
+		Assert.Equal (taps + 7, Regex.Matches (log.ToString (), "(Sound)+").Count);
 	}
 
 	[Fact]

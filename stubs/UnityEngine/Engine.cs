@@ -11,6 +11,8 @@ namespace UnityEngine {
 	public static class Time {
 		// One frame clock, advanced by each frame's step, so that a run repeats exactly.
 		public static float deltaTime, time, realtimeSinceStartup;
+		// Physics steps: fixedTime is the time of the last one.
+		public static float fixedTime, fixedDeltaTime = 0.02f;
 	}
 
 	public enum KeyCode { Escape }
@@ -107,7 +109,12 @@ namespace UnityEngine {
 			Time.time += step;
 			Time.realtimeSinceStartup = Time.time;
 			Wake ();
-			Call ("FixedUpdate", b => b.enabled && b.started);
+			// As in the engine, FixedUpdate runs once for each fixed step that the clock has passed:
+			// none on some frames, several on others.
+			while (Time.fixedTime + Time.fixedDeltaTime <= Time.time) {
+				Time.fixedTime += Time.fixedDeltaTime;
+				Call ("FixedUpdate", b => b.enabled && b.started);
+			}
 			Call ("Update", b => b.enabled && b.started);
 			Input.Clear ();
 			if (pendingLevel >= 0) {
