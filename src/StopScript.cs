@@ -19,7 +19,7 @@ public class StopScript : MonoBehaviour {
 
 	private bool camBack = false;
 	private int camint;
-	private int tempint;
+	private int activeCamIndex;
     private string[] animalsNameString;
 	private bool translated;
 
@@ -112,7 +112,7 @@ public class StopScript : MonoBehaviour {
 				// cam[i] pairs with animalsNameString[i], whose slot 0 is empty for the main
 				// camera. That allows at most 7 cameras.
 				animalNameTxt.text = animalsNameString[i];
-				tempint = i;
+				activeCamIndex = i;
 				mcPanel.SetActive(false);
 				ocPanel.SetActive(true);
 				isboatmoving = false;
@@ -134,8 +134,8 @@ public class StopScript : MonoBehaviour {
 				mcPanel.SetActive(true);
 				ocPanel.SetActive(false);
 				isboatmoving = true;
-				// tempint 0 marks the main camera.
-				tempint=i;
+				// activeCamIndex 0 marks the main camera.
+				activeCamIndex=i;
 			} else {
 				cam[i].gameObject.SetActive(false);
 				cam[i].gameObject.GetComponent<CameraTargetScript>().enabled = false;
@@ -171,11 +171,11 @@ public class StopScript : MonoBehaviour {
 	}
 	
 	public void PlayAnimalNameSound(){
-		// Only on an animal camera; SwitchToMainCamera sets tempint to 0.
+		// Only on an animal camera; SwitchToMainCamera sets activeCamIndex to 0.
 		if(GetComponent<AudioSource>() && !GetComponent<AudioSource>().isPlaying && !isboatmoving && !translated){
 			// The clip index is the camera index minus one, since animalsName has no empty slot:
 			// camera 3 plays animalsName[2].
-			GetComponent<AudioSource>().PlayOneShot(animalsName[tempint-1]);
+			GetComponent<AudioSource>().PlayOneShot(animalsName[activeCamIndex-1]);
 		}
 	}
 
