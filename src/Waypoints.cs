@@ -27,9 +27,7 @@ public class Waypoints : MonoBehaviour {
 		
 		Vector3 direction = (targetpoint - this.transform.position).normalized;
 		
-		Quaternion Rotate = Quaternion.LookRotation (direction);
-		
-		this.transform.rotation = Rotate;
+		this.transform.rotation = Quaternion.LookRotation (direction);
 		
 	}
 	
